@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class Variable_Global : MonoBehaviour 
+{
+    public static int start_or_continue;
+
+    void Awake()
+    {
+        DontDestroyOnLoad(transform.gameObject);		
+
+        start_or_continue=0;
+    }
+
+    public void Switching(object flag)
+    {
+        start_or_continue=(int)flag;
+    }
+}

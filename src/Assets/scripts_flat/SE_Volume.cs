@@ -1,0 +1,15 @@
+using UnityEngine;
+
+[System.Serializable]
+[RequireComponent(typeof(AudioSource))]
+public class SE_Volume : MonoBehaviour {
+
+	public float vol_first;
+	
+	public virtual void Awake() {
+		vol_first = audio.volume;
+		float vol;
+		vol = (Text_Source.se_volume * 0.01f * vol_first);
+		audio.volume = vol;
+	}
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class Class_Start : MonoBehaviour
+{
+	void Awake()
+	{
+		Destroy(gameObject);		// Class_Start objectは破壊。
+	}
+	
+	void Main()
+	{
+	}
+}

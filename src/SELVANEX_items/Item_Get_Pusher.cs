@@ -1,0 +1,56 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Item_Get_Pusher : MonoBehaviour {
+	public Transform prefab1;
+	public Transform prefab2;
+	public Transform prefab3;
+	public Transform sound_prefab;
+
+	//現れた位置から5m進んだら消える
+	public virtual void Update () {
+	
+		float pusher_pos = 5 * Item_Main.direction + Item_Main.speed * (Time.time - Item_Main.emerge_time) * Item_Main.direction * -1;
+
+		if (Mathf.Abs (pusher_pos) > 5) {
+			//アイテム獲得している周期は距離が短くなる
+			Item_Main.emerge_remain = (int)(Item_Main.emerge_remain / 2f);
+			Object.Destroy (gameObject);
+		} else {
+			Vector3 newPosition = new Vector3 (pusher_pos, 3.5f, 2.2f);
+			rigidbody.MovePosition (newPosition);
+		}
+		if (Item_Remain.count > 0) {
+			Object.Destroy (gameObject);
+		}
+	}
+
+	public virtual void OnCollisionEnter (Collision col) {
+		if (col.gameObject.name == "Medal S Prefab(Clone)" ||
+		    col.gameObject.name == "Medal G Prefab(Clone)" ||
+		    col.gameObject.name == "Medal P Prefab(Clone)" ||
+		    col.gameObject.name == "Medal R Prefab(Clone)") {
+						if (Item_Remain.count <= 0) {
+								Item_Remain.time_speed = 1;
+								Item_Remain.fire_speed = 0;
+								Vector3 pos = new Vector3 (0, 0.5f, 6.5f);
+								Quaternion rot = Quaternion.AngleAxis (0f, Vector3.right) * Quaternion.AngleAxis (0f, Vector3.up) * Quaternion.AngleAxis (0f, Vector3.forward);
+								//インスタンシエイト
+								Instantiate (prefab1, pos, rot);
+								pos = new Vector3 (-1.7f, 0.5f, 2.5f);
+								rot = Quaternion.AngleAxis (0f, Vector3.right) * Quaternion.AngleAxis (45, Vector3.up) * Quaternion.AngleAxis (0f, Vector3.forward);
+								//インスタンシエイト
+								Instantiate (prefab2, pos, rot);
+								pos = new Vector3 (1.7f, 0.5f, 2.5f);
+								rot = Quaternion.AngleAxis (0f, Vector3.right) * Quaternion.AngleAxis (-45, Vector3.up) * Quaternion.AngleAxis (0f, Vector3.forward);
+								//インスタンシエイト
+								Instantiate (prefab3, pos, rot);
+								Item_Remain.count = 25;
+								Instantiate (sound_prefab, transform.position, transform.rotation);
+						
+						}
+						Destroy (gameObject);
+				}
+	}
+
+}

@@ -1,0 +1,52 @@
+using UnityEngine;
+
+public class Item_Get_Bomb : MonoBehaviour {
+
+	public Transform prefab;
+    
+	// ---------------------------------------------------------------------
+
+	public void Update()
+	{
+		float tmp = 5 * Item_Main.direction + Item_Main.speed * (Time.time - Item_Main.emerge_time) * Item_Main.direction * -1;
+		if (Mathf.Abs(tmp) > 5) {
+			Item_Main.emerge_remain = (int)(Item_Main.emerge_remain / 2f);
+			Destroy(gameObject);
+		}
+		else {
+			Vector3 tmp_v = new Vector3(tmp, 3.5f, 2.20f);
+			rigidbody.MovePosition(tmp_v);
+		}
+
+		if (Item_Remain.count > 0) Destroy(gameObject);
+	}
+
+	// ---------------------------------------------------------------------
+
+	void OnCollisionEnter(Collision col)
+	{
+		if (col.gameObject.name == "Medal S Prefab(Clone)" || col.gameObject.name == "Medal G Prefab(Clone)" ||
+			col.gameObject.name == "Medal P Prefab(Clone)" || col.gameObject.name == "Medal R Prefab(Clone)") {
+			if (Item_Remain.count <= 0) {
+				Item_Remain.time_speed = 0.05f;
+				Item_Remain.fire_speed = 0;
+
+				Vector3 tmp_v = new Vector3(0, 0, 3.3f);
+				Quaternion tmp_q = Quaternion.AngleAxis(0, Vector3.right) * 
+								   Quaternion.AngleAxis(0, Vector3.up) * 
+								   Quaternion.AngleAxis(0, Vector3.forward);
+				Instantiate(prefab, tmp_v, tmp_q);
+
+				Detonator.color.a = 0.5f;
+				Detonator.color.r = 1f;
+				Detonator.color.g = 0.5f;
+				Detonator.color.b = 0;
+
+				Spawner.emerge_delay = Random.Range(3f, 5f);
+				Item_Remain.count = 30;
+				Item_Remain.mute_flag = 1;
+			}
+			Destroy(gameObject);
+		}
+	}
+}
