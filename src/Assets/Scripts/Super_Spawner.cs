@@ -188,7 +188,7 @@ public class Super_Spawner : MonoBehaviour
             time_interval=0;
     }
 
-    void FireworksBonus()
+    public void FireworksBonus()
     {
         bonus+=10;
         time_save=Time.time;
