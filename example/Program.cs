@@ -18,26 +18,35 @@ public static class Program
         if (args.Length == 2 && args[0] == "--prefs")
             prefs = args[1];
         PlayerPrefs.Load(prefs);
+        Begin();
+        string line;
+        while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
+            Console.Write(Command(line));
+        PlayerPrefs.Save(prefs);
+    }
+
+    // registers the scenes and loads scene 0, as Unity does at its start
+    public static void Begin()
+    {
         Scenes.Register();
         Application.LoadLevel(0);
         Host.EndFrame();
+    }
 
-        string line;
-        while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
+    // runs one typed command; returns what it prints
+    public static string Command(string line)
+    {
+        List<string> words = Regex.Matches(line, "\"[^\"]*\"|\\S+").Select(m => m.Value.Trim('"')).ToList();
+        if (words.Count == 0 || words[0].StartsWith("#"))
+            return "";
+        try
         {
-            List<string> words = Regex.Matches(line, "\"[^\"]*\"|\\S+").Select(m => m.Value.Trim('"')).ToList();
-            if (words.Count == 0 || words[0].StartsWith("#"))
-                continue;
-            try
-            {
-                Console.Write(Run(words[0], words.Skip(1).ToList()));
-            }
-            catch (Exception e) when (e is FormatException || e is ArgumentException)
-            {
-                Console.WriteLine("? " + line + ": " + e.Message);
-            }
+            return Run(words[0], words.Skip(1).ToList());
         }
-        PlayerPrefs.Save(prefs);
+        catch (Exception e) when (e is FormatException || e is ArgumentException)
+        {
+            return "? " + line + ": " + e.Message + "\n";
+        }
     }
 
     static void Wait(float seconds)
@@ -51,8 +60,11 @@ public static class Program
         switch (command)
         {
             case "press":
-                args.ForEach(Host.Hold);
-                Wait(step);
+                foreach (string button in args)
+                {
+                    Host.Hold(button);
+                    Wait(step);
+                }
                 args.ForEach(Host.Release);
                 Wait(step);
                 return "";

@@ -177,23 +177,23 @@ public static class Scenes
 
         Item_Main main = Add<Item_Main>("Item_Main");
 
-        Item_Get_Pusher get_pusher = Item<Item_Get_Pusher>("Item Pusher");
+        Item_Get_Pusher get_pusher = Item<Item_Get_Pusher>("Item_Get_Pusher");
         get_pusher.prefab1 = pusher; get_pusher.prefab2 = pusher; get_pusher.prefab3 = pusher; get_pusher.sound_prefab = sound_item;
         main.prefab0 = get_pusher.transform;
 
-        Item_Get_Inductor get_inductor = Item<Item_Get_Inductor>("Item Inductor");
+        Item_Get_Inductor get_inductor = Item<Item_Get_Inductor>("Item_Get_Inductor");
         get_inductor.prefab = inductor; get_inductor.sound_prefab = sound_item;
         main.prefab1 = get_inductor.transform;
 
-        Item_Get_Bomb get_bomb = Item<Item_Get_Bomb>("Item Bomb");
+        Item_Get_Bomb get_bomb = Item<Item_Get_Bomb>("Item_Get_Bomb");
         get_bomb.prefab = Effect("Explosion", typeof(Detonator), typeof(GotItem_Guard));
         main.prefab2 = get_bomb.transform;
 
-        Item_Get_Guard get_guard = Item<Item_Get_Guard>("Item Guard");
+        Item_Get_Guard get_guard = Item<Item_Get_Guard>("Item_Get_Guard");
         get_guard.prefab = guard; get_guard.sound_prefab = sound_item;
         main.prefab3 = get_guard.transform;
 
-        Item_Get_Genocide get_genocide = Item<Item_Get_Genocide>("Item Genocide");
+        Item_Get_Genocide get_genocide = Item<Item_Get_Genocide>("Item_Get_Genocide");
         GotItem_Genocide sweeper = Prefab("Sweeper", typeof(Rigidbody), typeof(Collider), typeof(GotItem_Genocide)).GetComponent<GotItem_Genocide>();
         GameObject wall = Prefab("Back_Wall Prefab", typeof(Renderer), typeof(Collider), typeof(Back_Wall));
         GameObject top = Prefab("Back_Wall_Top Prefab", typeof(Renderer), typeof(Collider), typeof(Back_Wall));
@@ -205,32 +205,32 @@ public static class Scenes
         get_genocide.sound_prefab = sound_item;
         main.prefab4 = get_genocide.transform;
 
-        Item_Get_Bonus get_bonus = Item<Item_Get_Bonus>("Item Bonus");
+        Item_Get_Bonus get_bonus = Item<Item_Get_Bonus>("Item_Get_Bonus");
         get_bonus.prefab = bonus; get_bonus.sound_prefab = sound_item;
         main.prefab5 = get_bonus.transform;
 
-        Item_Get_Speedup get_speedup = Item<Item_Get_Speedup>("Item Speedup");
+        Item_Get_Speedup get_speedup = Item<Item_Get_Speedup>("Item_Get_Speedup");
         get_speedup.prefab1 = speedup; get_speedup.prefab2 = side_wall; get_speedup.prefab3 = side_wall; get_speedup.sound_prefab = sound_item;
         main.prefab6 = get_speedup.transform;
 
-        Item_Get_Obstacle get_obstacle = Item<Item_Get_Obstacle>("Item Obstacle");
+        Item_Get_Obstacle get_obstacle = Item<Item_Get_Obstacle>("Item_Get_Obstacle");
         get_obstacle.prefab = Effect("Obstacle", typeof(Rigidbody), typeof(Collider), typeof(GotItem_Obstacle));
         get_obstacle.sound_prefab = sound_item;
         main.prefab7 = get_obstacle.transform;
 
-        Item_Get_Mercy get_mercy = Item<Item_Get_Mercy>("Item Mercy");
+        Item_Get_Mercy get_mercy = Item<Item_Get_Mercy>("Item_Get_Mercy");
         GotItem_Mercy mercy = Prefab("Mercy Effect", typeof(GotItem_Mercy)).GetComponent<GotItem_Mercy>();
         mercy.prefab1 = Medal("S"); mercy.prefab2 = Medal("G"); mercy.prefab3 = Medal("P");
         get_mercy.prefab = mercy.transform; get_mercy.sound_prefab = sound_item;
         main.prefab8 = get_mercy.transform;
 
-        Item_Get_Mix mix = Item<Item_Get_Mix>("Item Mix");
+        Item_Get_Mix mix = Item<Item_Get_Mix>("Item_Get_Mix");
         mix.prefab_pusher1 = pusher; mix.prefab_pusher2 = pusher; mix.prefab_pusher3 = pusher; mix.prefab_guard = guard;
         mix.prefab_inductor = inductor; mix.prefab_bonus = bonus; mix.prefab_speedup1 = speedup;
         mix.prefab_speedup2 = side_wall; mix.prefab_speedup3 = side_wall; mix.sound_prefab = sound_item;
         main.prefab9 = mix.transform;
 
-        Item_Get_Mix3 mix3 = Item<Item_Get_Mix3>("Item Mix3");
+        Item_Get_Mix3 mix3 = Item<Item_Get_Mix3>("Item_Get_Mix3");
         mix3.prefab_pusher1 = pusher; mix3.prefab_pusher2 = pusher; mix3.prefab_pusher3 = pusher; mix3.prefab_guard = guard;
         mix3.prefab_inductor = inductor; mix3.prefab_bonus = bonus; mix3.prefab_speedup1 = speedup;
         mix3.prefab_speedup2 = side_wall; mix3.prefab_speedup3 = side_wall; mix3.sound_prefab = sound_item;
