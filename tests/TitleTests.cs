@@ -118,6 +118,9 @@ public class TitleTests : GameTest
 
         Do("click Start", "wait 0.1", "press Fire1");
         Assert.Equal(new[] { 47, 3, 48 }, new[] { Score.score, Text_Source.throw_num, Count("Medal S Prefab(Clone)") });
+        GameObject[] thrown = GameObject.FindGameObjectsWithTag("Medal S").Where(g => g.rigidbody.velocity.y != 0).ToArray();
+        Assert.Equal(3, thrown.Length);
+        Assert.All(thrown, g => Assert.InRange(g.rigidbody.velocity.y, -1.25f * Mathf.Pow(2, 1.1f), -0.75f * Mathf.Pow(2, 1.1f)));
 
         Host.Reset();
         Begin(("Max_Score", 5000000));
