@@ -80,6 +80,13 @@ public static class Scenes
         wall.mat5 = Mat("Wall Skin 5"); wall.mat6 = Mat("Wall Skin 6"); wall.mat7 = Mat("Wall Skin 7"); wall.mat8 = Mat("Wall Skin 8");
     }
 
+    static void Add_Pusher()
+    {
+        Pusher pusher = Add<Pusher>("Pusher", 0, 0.3f, 4, typeof(Rigidbody), typeof(Collider), typeof(Renderer));
+        pusher.mat1 = Mat("Pusher"); pusher.mat2 = Mat("Pusher Speedup");
+        pusher.renderer.material = pusher.mat1;
+    }
+
     static void Build_Start()
     {
         Variable_Global vg = Add<Variable_Global>("Variable_Global");
@@ -98,6 +105,7 @@ public static class Scenes
         Class_Step step = Add<Class_Step>("Class_Step");
         step.prefab1 = medals["S"]; step.prefab2 = medals["G"]; step.prefab3 = medals["P"];
         Add<Pusher_Coodinator>("Pusher_Coodinator", 0, 0.5f, 4, typeof(Rigidbody), typeof(Collider));
+        Add_Pusher();
         Add<f>("f", 0, -6, 5, typeof(Collider));
         Add<Gravity_start>("Gravity_start");
         Add<Class_Start>("Class_Start");
@@ -128,9 +136,7 @@ public static class Scenes
         Add<Remover>("Side Out L", -3.5f, -1, -1, typeof(Collider));
         Add<Remover>("Side Out R", 3.5f, -1, -1, typeof(Collider));
 
-        Pusher pusher = Add<Pusher>("Pusher", 0, 0.3f, 4, typeof(Rigidbody), typeof(Collider), typeof(Renderer));
-        pusher.mat1 = Mat("Pusher"); pusher.mat2 = Mat("Pusher Speedup");
-        pusher.renderer.material = pusher.mat1;
+        Add_Pusher();
         Add<Pusher_Side>("Pusher_Side L", -2.6f, 0.3f, 4, typeof(Rigidbody), typeof(Collider));
         Add<Pusher_Side>("Pusher_Side R", 2.6f, 0.3f, 4, typeof(Rigidbody), typeof(Collider));
 
