@@ -69,9 +69,10 @@ public static class Program
                 Wait(step);
                 return "";
             case "hold":
-                args.Skip(1).ToList().ForEach(Host.Hold);
+                List<string> buttons = args.Skip(1).ToList();
+                buttons.ForEach(Host.Hold);
                 Wait(float.Parse(args[0]));
-                args.Skip(1).ToList().ForEach(Host.Release);
+                buttons.ForEach(Host.Release);
                 Wait(step);
                 return "";
             case "wait":
