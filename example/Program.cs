@@ -70,8 +70,9 @@ public static class Program
                 return "";
             case "hold":
                 List<string> buttons = args.Skip(1).ToList();
+                float seconds = float.Parse(args[0]);
                 buttons.ForEach(Host.Hold);
-                Wait(float.Parse(args[0]));
+                Wait(seconds);
                 buttons.ForEach(Host.Release);
                 Wait(step);
                 return "";
@@ -91,7 +92,8 @@ public static class Program
                 return "";
             case "enter":
             case "hit":
-                Host.Contact(Find(args[0], true), Find(args[1], false), command == "enter");
+                GameObject other = Find(args[1], false);
+                Host.Contact(Find(args[0], true), other, command == "enter");
                 Wait(step);
                 return "";
             case "show":

@@ -116,7 +116,7 @@ public static class Scenes
         Add<Text_Source>("Text_Source");
         Add<Score>("Score", 0, 0, 0, typeof(GUIText));
         h field = Add<h>("h");
-        field.prefab1 = medals["S"]; field.prefab2 = medals["G"]; field.prefab3 = medals["P"];
+        field.prefab1 = medals["S"]; field.prefab2 = medals["G"]; field.prefab3 = medals["P"]; field.prefab4 = medals["R"];
 
         Spawner spawner = Add<Spawner>("Spawner", 0, 8, -1, typeof(Rigidbody), typeof(SE_Volume));
         spawner.prefab = medals["S"];

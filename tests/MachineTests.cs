@@ -111,9 +111,11 @@ public class MachineTests : GameTest
         Assert.Equal(new[] { "0", Color.red.ToString() }, new[] { Text("Score").text, Text("Score").material.color.ToString() });
         Assert.Equal(50, PlayerPrefs.GetInt("Max_Score"));
 
+        Text_Source.remain_r = 1; Text_Source.get_r = 2; Text_Source.bonus_r = 3;
         Score.score = 120;
         Do("wait 0.1");
         Assert.Equal(new[] { 120, 1, 50 }, new[] { PlayerPrefs.GetInt("Max_Score"), PlayerPrefs.GetInt("m_throw_num"), PlayerPrefs.GetInt("m_rs") });
+        Assert.Equal(new[] { 1, 2, 3 }, new[] { "m_rr", "m_gr", "m_br" }.Select(PlayerPrefs.GetInt));
         Assert.Equal(Color.black, Text("Score").material.color);
     }
 

@@ -49,7 +49,7 @@ public class Spawner : MonoBehaviour
             if( Input.GetButtonDown("Fire1") || 
                 ( Input.GetButton("Shift") && Input.GetButton("Fire1") && !(Time.time<time_save+0.1f) ) )
             {
-                for( index=0; index<Text_Source.extreme_a; index++ )
+                for( index=0; index<Text_Source.extreme_a && ( Score.score>0 || inf_flag==1 ); index++ )
                 {
                     time_save=Time.time;
                     Text_Source.throw_num++;

@@ -17,12 +17,15 @@ public class Score : MonoBehaviour {
 			Text_Source.remain_s = 49;
 			Text_Source.remain_g = 1;
 			Text_Source.remain_p = 0;
+			Text_Source.remain_r = 0;
 			Text_Source.get_s = 0;
 			Text_Source.get_g = 0;
 			Text_Source.get_p = 0;
+			Text_Source.get_r = 0;
 			Text_Source.bonus_s = 0;
 			Text_Source.bonus_g = 0;
 			Text_Source.bonus_p = 0;
+			Text_Source.bonus_r = 0;
 			Text_Source.throw_num = 0;
 			Text_Source.clock_num = 0;
 			Fireworks.progress = 0;
@@ -69,14 +72,17 @@ public class Score : MonoBehaviour {
 				PlayerPrefs.SetInt("m_rs", Text_Source.remain_s);
 				PlayerPrefs.SetInt("m_rg", Text_Source.remain_g);
 				PlayerPrefs.SetInt("m_rp", Text_Source.remain_p);
+				PlayerPrefs.SetInt("m_rr", Text_Source.remain_r);
 				
 				PlayerPrefs.SetInt("m_gs", Text_Source.get_s);
 				PlayerPrefs.SetInt("m_gg", Text_Source.get_g);
 				PlayerPrefs.SetInt("m_gp", Text_Source.get_p);
+				PlayerPrefs.SetInt("m_gr", Text_Source.get_r);
 				
 				PlayerPrefs.SetInt("m_bs", Text_Source.bonus_s);
 				PlayerPrefs.SetInt("m_bg", Text_Source.bonus_g);
 				PlayerPrefs.SetInt("m_bp", Text_Source.bonus_p);
+				PlayerPrefs.SetInt("m_br", Text_Source.bonus_r);
 				
 				PlayerPrefs.SetInt("m_throw_num", Text_Source.throw_num);
 				PlayerPrefs.SetInt("m_clock_num", Text_Source.clock_num);

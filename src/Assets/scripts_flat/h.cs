@@ -6,6 +6,7 @@ public class h : MonoBehaviour {
 	public Rigidbody prefab1;		//通常メダル
 	public Rigidbody prefab2;		//各通常メダル
 	public Rigidbody prefab3;		//各通常メダル
+	public Rigidbody prefab4;		//各通常メダル
 	
 	// Use this for initialization
 	public virtual void Start () {
@@ -78,6 +79,13 @@ public class h : MonoBehaviour {
 			float rand_z = Random.Range(1.5f, 3.0f);
 			pos1 = new Vector3(rand_x, rand_y, rand_z);	//25場外
 			Instantiate(prefab3, pos1, transform.rotation);
+		}
+		for (int i = 0; i < Text_Source.remain_r; i++) {
+			float rand_x = Random.Range(-1.30f, 1.30f);
+			float rand_y = Random.Range(1.6f, 4.0f);
+			float rand_z = Random.Range(1.5f, 3.0f);
+			pos1 = new Vector3(rand_x, rand_y, rand_z);	//125場外
+			Instantiate(prefab4, pos1, transform.rotation);
 		}
 	}
 }
