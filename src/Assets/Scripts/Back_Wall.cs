@@ -32,8 +32,4 @@ public class Back_Wall : MonoBehaviour
 			if(pre_wall_type == 8) renderer.material = mat8;
 		}
 	}
-	
-	void Main()
-	{
-	}
 }

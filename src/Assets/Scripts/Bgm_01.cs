@@ -6,8 +6,4 @@ public class Bgm_01 : MonoBehaviour
 	{
 		if(Text_Source.bgm_type != 1) Destroy(gameObject);
 	}
-	
-	void Main()
-	{
-	}
 }

@@ -6,8 +6,4 @@ public class Bgm_02 : MonoBehaviour
 	{
 		if(Text_Source.bgm_type != 2) Destroy(gameObject);
 	}
-	
-	void Main()
-	{
-	}
 }

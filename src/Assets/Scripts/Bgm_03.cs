@@ -6,8 +6,4 @@ public class Bgm_03 : MonoBehaviour
 	{
 		if(Text_Source.bgm_type != 3) Destroy(gameObject);
 	}
-	
-	void Main()
-	{
-	}
 }

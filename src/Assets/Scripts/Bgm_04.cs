@@ -6,8 +6,4 @@ public class Bgm_04 : MonoBehaviour
 	{
 		if(Text_Source.bgm_type != 4) Destroy(gameObject);
 	}
-	
-	void Main()
-	{
-	}
 }

@@ -6,8 +6,4 @@ public class Bgm_05 : MonoBehaviour
 	{
 		if(Text_Source.bgm_type != 5) Destroy(gameObject);
 	}
-	
-	void Main()
-	{
-	}
 }

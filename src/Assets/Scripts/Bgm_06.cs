@@ -6,8 +6,4 @@ public class Bgm_06 : MonoBehaviour
 	{
 		if(Text_Source.bgm_type != 6) Destroy(gameObject);
 	}
-	
-	void Main()
-	{
-	}
 }

@@ -6,8 +6,4 @@ public class Bgm_07 : MonoBehaviour
 	{
 		if(Text_Source.bgm_type != 7) Destroy(gameObject);
 	}
-	
-	void Main()
-	{
-	}
 }

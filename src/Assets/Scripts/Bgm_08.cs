@@ -6,8 +6,4 @@ public class Bgm_08 : MonoBehaviour
 	{
 		if(Text_Source.bgm_type != 8) Destroy(gameObject);
 	}
-	
-	void Main()
-	{
-	}
 }

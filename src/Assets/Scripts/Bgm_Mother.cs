@@ -32,8 +32,4 @@ public class Bgm_Mother : MonoBehaviour
 			else if(pre_bgm_type == 8) Instantiate(prefab8 , transform.position, transform.rotation);
 		}
 	}
-	
-	void Main()
-	{
-	}
 }

@@ -9,8 +9,4 @@ public class Bgm_Volume : MonoBehaviour
 		a = Text_Source.bgm_volume*0.01f;
 		audio.volume = a;
 	}
-	
-	void Main()
-	{
-	}
 }

@@ -19,8 +19,4 @@ public class Bullet : MonoBehaviour
 		// 玉オブジェクト破壊
 		Destroy(gameObject);
 	}
-	
-	void Main()
-	{
-	}
 }

@@ -69,8 +69,4 @@ public class CheatWall : MonoBehaviour
 			}
 		}
 	}
-	
-	void Main()
-	{
-	}
 }

@@ -222,8 +222,4 @@ public class Class_Camera : MonoBehaviour
 			Score.score -= 100;
 		}
 	}
-	
-	void Main()
-	{
-	}
 }

@@ -6,8 +6,4 @@ public class Class_Start : MonoBehaviour
 	{
 		Destroy(gameObject);		// Class_Start objectは破壊。
 	}
-	
-	void Main()
-	{
-	}
 }

@@ -47,8 +47,4 @@ public class Class_Step : MonoBehaviour
 			}
 		}
 	}
-	
-	void Main()
-	{
-	}
 }

@@ -19,8 +19,4 @@ public class Cleaner : MonoBehaviour
 		// 移動量に従い動かす。
 		rigidbody.MovePosition(base1+base2);
 	}
-	
-	void Main()
-	{
-	}
 }

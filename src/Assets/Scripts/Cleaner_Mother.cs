@@ -52,8 +52,4 @@ public class Cleaner_Mother : MonoBehaviour
 			Instantiate(prefab, vec, quat);
 		}
 	}
-	
-	void Main()
-	{
-	}
 }

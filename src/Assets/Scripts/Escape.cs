@@ -6,8 +6,4 @@ public class Escape : MonoBehaviour
 	{
 		if(Input.GetButtonDown("Esc")) Application.LoadLevel("scene_start");
 	}
-	
-	void Main()
-	{
-	}
 }

@@ -83,8 +83,4 @@ public class Fireworks : MonoBehaviour
 		Text_Source.target_score =
 			(progress - progress%progress_interval + progress_interval) * score_interval;
 	}
-	
-	void Main()
-	{
-	}
 }
