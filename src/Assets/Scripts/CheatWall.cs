@@ -26,14 +26,14 @@ public class CheatWall : MonoBehaviour
 					0, Vector3.right)*Quaternion.AngleAxis(
 					90, Vector3.up)*Quaternion.AngleAxis(
 					90, Vector3.forward);
-				object1 = (GameObject)Instantiate((GameObject)Resources.Load("Cheat Wall Prefab"
+				object1 = (GameObject)Instantiate(Resources.Load("Cheat Wall Prefab"
 					, typeof(GameObject)), transform.position+temp, transform.rotation);
 				temp = new Vector3(2.5f, 1.5f, 0);
 				transform.rotation = Quaternion.AngleAxis(
 					0, Vector3.right)*Quaternion.AngleAxis(
 					90, Vector3.up)*Quaternion.AngleAxis(
 					90, Vector3.forward);
-				object2 = (GameObject)Instantiate((GameObject)Resources.Load("Cheat Wall Prefab"
+				object2 = (GameObject)Instantiate(Resources.Load("Cheat Wall Prefab"
 					, typeof(GameObject)), transform.position+temp, transform.rotation);
 				flag = 1;
 				// 本物でコピーすると少しスコアひく

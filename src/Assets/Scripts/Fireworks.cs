@@ -55,7 +55,7 @@ public class Fireworks : MonoBehaviour
 				if(progress <= 10) amount = progress;
 				else amount = Mathf.CeilToInt(Mathf.Pow(progress-10, 0.5f)+10);
 				remain = remain+amount;
-				time_interval = Mathf.Sqrt(amount*4)/(float)amount;		// 早くする
+				time_interval = Mathf.Sqrt(amount*4)/amount;		// 早くする
 				time_save = Time.time - time_interval;
 			}
 		}

@@ -70,11 +70,11 @@ public class Slider_Special : MonoBehaviour
 
         if( type_max>1 ) 
         {
-            Text_Source.bgm_type=(int)GUI.VerticalSlider( new Rect(80,h-200,20,80), (float)Text_Source.bgm_type, 1, type_max );
+            Text_Source.bgm_type=(int)GUI.VerticalSlider( new Rect(80,h-200,20,80), Text_Source.bgm_type, 1, type_max );
 
             GUI.Label( new Rect(50, h-115, 100, 20), "Bgm Type "+Text_Source.bgm_type, style );
 
-            Text_Source.wall_type=(int)GUI.VerticalSlider( new Rect(w-100,h-200,20,80), (float)Text_Source.wall_type, 1, type_max );
+            Text_Source.wall_type=(int)GUI.VerticalSlider( new Rect(w-100,h-200,20,80), Text_Source.wall_type, 1, type_max );
 
             GUI.Label( new Rect(w-130, h-115, 100, 20), "Wall Skin "+Text_Source.wall_type, style );
         }

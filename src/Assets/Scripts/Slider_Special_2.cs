@@ -62,14 +62,14 @@ public class Slider_Special_2 : MonoBehaviour
 
         if( type_max>1 ) 
         {
-            Text_Source.extreme_a=(int)GUI.VerticalSlider( new Rect(50,h-260,20,120), (float)Text_Source.extreme_a, 1, type_max );
+            Text_Source.extreme_a=(int)GUI.VerticalSlider( new Rect(50,h-260,20,120), Text_Source.extreme_a, 1, type_max );
 
             if(Text_Source.extreme_a>100)
                 Text_Source.extreme_a=200;
 
             GUI.Label( new Rect(20, h-280, 100, 20), "Extreme A "+Text_Source.extreme_a, style );
 
-            Text_Source.extreme_b=(int)GUI.VerticalSlider( new Rect(w-70,h-260,20,120), (float)Text_Source.extreme_b, 1, type_max );
+            Text_Source.extreme_b=(int)GUI.VerticalSlider( new Rect(w-70,h-260,20,120), Text_Source.extreme_b, 1, type_max );
 
             if(Text_Source.extreme_b>100)
                 Text_Source.extreme_b=200;

@@ -32,11 +32,11 @@ public class Slider_Volume : MonoBehaviour
 
         GUI.skin=skin;
 
-        Text_Source.bgm_volume=(int)GUI.HorizontalSlider( new Rect(40,h-60,100,20), (float)Text_Source.bgm_volume, 0f, 100f );
+        Text_Source.bgm_volume=(int)GUI.HorizontalSlider( new Rect(40,h-60,100,20), Text_Source.bgm_volume, 0f, 100f );
 
         GUI.Label( new Rect(40, h-80, 120, 20), "BGM Volume "+Text_Source.bgm_volume, style );
 
-        Text_Source.se_volume=(int)GUI.HorizontalSlider( new Rect(w-140,h-60,100,20), (float)Text_Source.se_volume, 0f, 100f );
+        Text_Source.se_volume=(int)GUI.HorizontalSlider( new Rect(w-140,h-60,100,20), Text_Source.se_volume, 0f, 100f );
 
         GUI.Label( new Rect(w-140, h-80, 120, 20), "SE Volume "+Text_Source.se_volume, style );
 

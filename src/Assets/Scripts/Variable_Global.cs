@@ -11,8 +11,8 @@ public class Variable_Global : MonoBehaviour
         start_or_continue=0;
     }
 
-    public void Switching(object flag)
+    public void Switching(int flag)
     {
-        start_or_continue=(int)flag;
+        start_or_continue=flag;
     }
 }
