@@ -98,16 +98,10 @@ public class Class_Camera : MonoBehaviour
 				290, Vector3.up)*Quaternion.AngleAxis(
 				50, Vector3.right);
 			// 位置はy,z折り曲げで位置微調整後クリア
-			float temp;
-			temp = 10;
-			Vector3 temp2;
-			temp2 = main_camera.transform.position;
-			temp2.y = temp;
-			main_camera.transform.position = temp2;
-			temp = -4;
-			temp2 = main_camera.transform.position;
-			temp2.z = temp;
-			main_camera.transform.position = temp2;
+			Vector3 pos = main_camera.transform.position;
+			pos.y = 10;
+			pos.z = -4;
+			main_camera.transform.position = pos;
 		}
 		else if(Input.GetButtonDown("Full9"))
 		{
@@ -209,12 +203,10 @@ public class Class_Camera : MonoBehaviour
 		if(Input.GetButtonDown("Fire2") && Input.GetButton("g"))
 		{
 			Vector3 mousePosition = Input.mousePosition;
-			Vector3 worldPosition = new Vector3();
 			mousePosition.z = main_camera.camera.nearClipPlane;
-			worldPosition = main_camera.camera.ScreenToWorldPoint(mousePosition);
+			Vector3 worldPosition = main_camera.camera.ScreenToWorldPoint(mousePosition);
 			Vector3 direction = (worldPosition-main_camera.transform.position).normalized;
-			Rigidbody instance = null;
-			instance = Instantiate(prefab, main_camera.transform.position, transform.rotation)
+			Rigidbody instance = Instantiate(prefab, main_camera.transform.position, transform.rotation)
 				as Rigidbody;
 			instance.velocity = direction*30;
 			// 外部から入れると少しスコアひく

@@ -8,8 +8,6 @@ public class SE_Volume : MonoBehaviour {
 	
 	public virtual void Awake() {
 		vol_first = audio.volume;
-		float vol;
-		vol = (Text_Source.se_volume * 0.01f * vol_first);
-		audio.volume = vol;
+		audio.volume = Text_Source.se_volume * 0.01f * vol_first;
 	}
 }

@@ -58,22 +58,13 @@ public class Spawner : MonoBehaviour
 
                     Quaternion direction=Quaternion.AngleAxis(Random.Range(-5f,5f),Vector3.forward)*Quaternion.AngleAxis(Random.Range(-5f,5f),Vector3.up)*Quaternion.AngleAxis(Random.Range(-5f, 5f), Vector3.right);
 
-                    Rigidbody medal=null;				
-                    medal=(Rigidbody)Instantiate (prefab, transform.position+difference, direction);
+                    Rigidbody medal=(Rigidbody)Instantiate (prefab, transform.position+difference, direction);
 
-                    float temp=Mathf.Sin((time+0.5f)*2.37f);
+                    Vector3 velocity=medal.velocity;
 
-                    Vector3 veloci=medal.velocity;
-                    float key;
-
-                    veloci.x=key=temp;
-                    medal.velocity=veloci;
-
-                    key=Random.Range(-1.25f,-0.75f)*Mathf.Pow(Text_Source.extreme_b,1.1f);
-                    veloci=medal.velocity;
-
-                    veloci.y=key;
-                    medal.velocity=veloci;
+                    velocity.x=Mathf.Sin((time+0.5f)*2.37f);
+                    velocity.y=Random.Range(-1.25f,-0.75f)*Mathf.Pow(Text_Source.extreme_b,1.1f);
+                    medal.velocity=velocity;
 
                     Text_Source.remain_s++;
                     Score.score--;
