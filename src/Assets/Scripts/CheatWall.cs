@@ -20,21 +20,21 @@ public class CheatWall : MonoBehaviour
 		{
 			if(flag == 0)
 			{
-				Vector3 temp;
-				temp = new Vector3(-2.5f, 1.5f, 0);
+				Vector3 offset;
+				offset = new Vector3(-2.5f, 1.5f, 0);
 				transform.rotation = Quaternion.AngleAxis(
 					0, Vector3.right)*Quaternion.AngleAxis(
 					90, Vector3.up)*Quaternion.AngleAxis(
 					90, Vector3.forward);
 				object1 = (GameObject)Instantiate(Resources.Load("Cheat Wall Prefab"
-					, typeof(GameObject)), transform.position+temp, transform.rotation);
-				temp = new Vector3(2.5f, 1.5f, 0);
+					, typeof(GameObject)), transform.position+offset, transform.rotation);
+				offset = new Vector3(2.5f, 1.5f, 0);
 				transform.rotation = Quaternion.AngleAxis(
 					0, Vector3.right)*Quaternion.AngleAxis(
 					90, Vector3.up)*Quaternion.AngleAxis(
 					90, Vector3.forward);
 				object2 = (GameObject)Instantiate(Resources.Load("Cheat Wall Prefab"
-					, typeof(GameObject)), transform.position+temp, transform.rotation);
+					, typeof(GameObject)), transform.position+offset, transform.rotation);
 				flag = 1;
 				// 本物でコピーすると少しスコアひく
 				Score.score -= 100;

@@ -16,17 +16,17 @@ public class Cleaner_Mother : MonoBehaviour
 	
 	void Update()
 	{
-		// インターバル是正(s_count)
-		int s_count;
+		// インターバル是正(remain)
+		int remain;
 		Vector3 vec;
 		Quaternion quat;
 		
-		s_count = Text_Source.remain_s + Text_Source.remain_g + Text_Source.remain_p;
+		remain = Text_Source.remain_s + Text_Source.remain_g + Text_Source.remain_p;
 		
 		
-		if(s_count >= 250)
+		if(remain >= 250)
 		{
-			interval = 12.0f - (s_count-250)/20.0f;
+			interval = 12.0f - (remain-250)/20.0f;
 			if(interval>=2.0f){}else interval = 2.0f;
 		}
 		else

@@ -69,14 +69,14 @@ public class Fireworks : MonoBehaviour
 			Vector3 vec = new Vector3(  Random.Range(-5.0f, 5.0f), Random.Range(2.5f, 4.0f), Random.Range(1.0f, 2.5f));
 			Quaternion quat = Quaternion.AngleAxis(0,Vector3.right)*Quaternion.AngleAxis(0,Vector3.up)*Quaternion.AngleAxis(0,Vector3.forward);
 			
-			int temp;
-			temp = Random.Range(0, 6);
-			if(temp == 0) Instantiate(prefab_1, vec, quat);
-			if(temp == 1) Instantiate(prefab_2, vec, quat);
-			if(temp == 2) Instantiate(prefab_3, vec, quat);
-			if(temp == 3) Instantiate(prefab_4, vec, quat);
-			if(temp == 4) Instantiate(prefab_5, vec, quat);
-			if(temp == 5) Instantiate(prefab_6, vec, quat);
+			int firework_type;
+			firework_type = Random.Range(0, 6);
+			if(firework_type == 0) Instantiate(prefab_1, vec, quat);
+			if(firework_type == 1) Instantiate(prefab_2, vec, quat);
+			if(firework_type == 2) Instantiate(prefab_3, vec, quat);
+			if(firework_type == 3) Instantiate(prefab_4, vec, quat);
+			if(firework_type == 4) Instantiate(prefab_5, vec, quat);
+			if(firework_type == 5) Instantiate(prefab_6, vec, quat);
 			ssp.FireworksBonus();
 		}
 		

@@ -10,13 +10,13 @@ public class Item_Get_Genocide : MonoBehaviour
 
 	public void Update()
 	{
-		float tmp = 5 * Item_Main.direction + Item_Main.speed * (Time.time - Item_Main.emerge_time) * Item_Main.direction * -1;
-		if (Mathf.Abs(tmp) > 5) {
+		float pos_x = 5 * Item_Main.direction + Item_Main.speed * (Time.time - Item_Main.emerge_time) * Item_Main.direction * -1;
+		if (Mathf.Abs(pos_x) > 5) {
 			Item_Main.emerge_remain = (int)(Item_Main.emerge_remain / 2f);
 			Destroy(gameObject);
 		}
 		else {
-			Vector3 tmp_v = new Vector3(tmp, 3.5f, 2.20f);
+			Vector3 tmp_v = new Vector3(pos_x, 3.5f, 2.20f);
 			rigidbody.MovePosition(tmp_v);
 		}
 

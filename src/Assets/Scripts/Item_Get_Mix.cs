@@ -16,14 +16,14 @@ public class Item_Get_Mix : MonoBehaviour {
 	//現れた位置から5m進んだら消える
 	public virtual void Update () {
 	
-		float pusher_pos = 5 * Item_Main.direction + Item_Main.speed * (Time.time - Item_Main.emerge_time) * Item_Main.direction * -1;
+		float pos_x = 5 * Item_Main.direction + Item_Main.speed * (Time.time - Item_Main.emerge_time) * Item_Main.direction * -1;
 
-		if (Mathf.Abs (pusher_pos) > 5) {
+		if (Mathf.Abs (pos_x) > 5) {
 			//アイテム獲得している周期は距離が短くなる
 			Item_Main.emerge_remain = (int)(Item_Main.emerge_remain / 2f);
 			Object.Destroy (gameObject);
 		} else {
-			Vector3 newPosition = new Vector3 (pusher_pos, 3.5f, 2.2f);
+			Vector3 newPosition = new Vector3 (pos_x, 3.5f, 2.2f);
 			rigidbody.MovePosition (newPosition);
 		}
 		if (Item_Remain.count > 0) {

@@ -8,14 +8,14 @@ public class Item_Get_Obstacle : MonoBehaviour {
 	//現れた位置から5m進んだら消える
 	public virtual void Update () {
 	
-		float pusher_pos = 5 * Item_Main.direction + Item_Main.speed * (Time.time - Item_Main.emerge_time) * Item_Main.direction * -1;
+		float pos_x = 5 * Item_Main.direction + Item_Main.speed * (Time.time - Item_Main.emerge_time) * Item_Main.direction * -1;
 
-		if (Mathf.Abs (pusher_pos) > 5) {
+		if (Mathf.Abs (pos_x) > 5) {
 			//アイテム獲得している周期は距離が短くなる
 			Item_Main.emerge_remain = (int)(Item_Main.emerge_remain / 2f);
 			Object.Destroy (gameObject);
 		} else {
-			Vector3 newPosition = new Vector3 (pusher_pos, 3.5f, 2.2f);
+			Vector3 newPosition = new Vector3 (pos_x, 3.5f, 2.2f);
 			rigidbody.MovePosition (newPosition);
 		}
 		if (Item_Remain.count > 0) {
@@ -37,14 +37,14 @@ public class Item_Get_Obstacle : MonoBehaviour {
 										* Quaternion.AngleAxis (0f, Vector3.forward);
 								//インスタンシエイト
 								Transform new_prefab = null;
-								int buff = Text_Source.remain_s + Text_Source.remain_g + Text_Source.remain_p;
+								int remain = Text_Source.remain_s + Text_Source.remain_g + Text_Source.remain_p;
 
 								new_prefab = (Transform)Instantiate (prefab, pos, rot);
 								Item_Remain.count = 20;
-								if (buff > 100) {
-										new_prefab.localScale = new_prefab.localScale + new Vector3 ((buff - 100) * 0.005f, (buff - 100) * 0.005f, (buff - 100) * 0.005f);
+								if (remain > 100) {
+										new_prefab.localScale = new_prefab.localScale + new Vector3 ((remain - 100) * 0.005f, (remain - 100) * 0.005f, (remain - 100) * 0.005f);
 								}
-								Item_Remain.count = 20 + (buff - 100) / 10;
+								Item_Remain.count = 20 + (remain - 100) / 10;
 
 								Instantiate (sound_prefab, transform.position, transform.rotation);
 						}

@@ -25,8 +25,8 @@ public class Pusher : MonoBehaviour {
 			rate = 1.0f;
 		}
 		
-		var c = new Vector3(0, 0, Mathf.Sin(Time.time * 1.6f * speed_rate * rate) * -0.9f);		//Vector3の新規生成
-		rigidbody.MovePosition(origin + c);		//posからoriginに相対座標変更
+		var offset = new Vector3(0, 0, Mathf.Sin(Time.time * 1.6f * speed_rate * rate) * -0.9f);		//Vector3の新規生成
+		rigidbody.MovePosition(origin + offset);		//posからoriginに相対座標変更
 		if (texture_type == 1) {
 			renderer.material = mat1;
 			texture_type = 0;

@@ -9,7 +9,7 @@ public class Pusher_Coodinator : MonoBehaviour {
 	}
 	
 	public virtual void Update() {
-		var c = new Vector3(Mathf.Sin(Time.time) * 5, 0, 0);		//Vector3の新規生成
-		rigidbody.MovePosition(origin + c);		//posからoriginに相対座標変更
+		var offset = new Vector3(Mathf.Sin(Time.time) * 5, 0, 0);		//Vector3の新規生成
+		rigidbody.MovePosition(origin + offset);		//posからoriginに相対座標変更
 	}
 }

@@ -13,7 +13,7 @@ public class Pusher_Side : MonoBehaviour {
 		if (rate < 1.0f) {
 			rate = 1.0f;
 		}
-		var c = new Vector3(0, 0, Mathf.Sin(Time.time * 1.6f * Pusher.speed_rate * rate) * -0.9f);		//Vector3の新規生成
-		rigidbody.MovePosition(origin + c);		//posからoriginに相対座標変更
+		var offset = new Vector3(0, 0, Mathf.Sin(Time.time * 1.6f * Pusher.speed_rate * rate) * -0.9f);		//Vector3の新規生成
+		rigidbody.MovePosition(origin + offset);		//posからoriginに相対座標変更
 	}
 }

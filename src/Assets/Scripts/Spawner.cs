@@ -28,8 +28,8 @@ public class Spawner : MonoBehaviour
     {
         float time=Time.time;
 
-        Vector3 dat=new Vector3 (Mathf.Sin (time * 2.37f) * 1.5f, 0f, 0f ); 
-        rigidbody.MovePosition (origin + dat);	
+        Vector3 offset=new Vector3 (Mathf.Sin (time * 2.37f) * 1.5f, 0f, 0f ); 
+        rigidbody.MovePosition (origin + offset);	
 
         if(Input.GetButton("i") && Input.GetButtonDown("f") )
             inf_flag=(inf_flag+1)%2;
@@ -56,9 +56,9 @@ public class Spawner : MonoBehaviour
 
                     Vector3 difference=new Vector3 (0f, -3.05f, index*-0.001f);
 
-                    Quaternion direction=Quaternion.AngleAxis(Random.Range(-5f,5f),Vector3.forward)*Quaternion.AngleAxis(Random.Range(-5f,5f),Vector3.up)*Quaternion.AngleAxis(Random.Range(-5f, 5f), Vector3.right);
+                    Quaternion rotation=Quaternion.AngleAxis(Random.Range(-5f,5f),Vector3.forward)*Quaternion.AngleAxis(Random.Range(-5f,5f),Vector3.up)*Quaternion.AngleAxis(Random.Range(-5f, 5f), Vector3.right);
 
-                    Rigidbody medal=(Rigidbody)Instantiate (prefab, transform.position+difference, direction);
+                    Rigidbody medal=(Rigidbody)Instantiate (prefab, transform.position+difference, rotation);
 
                     Vector3 velocity=medal.velocity;
 

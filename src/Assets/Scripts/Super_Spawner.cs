@@ -135,9 +135,9 @@ public class Super_Spawner : MonoBehaviour
             for(int j=0;j<spawn_times;j++)
                 for(int i=0;i<10 && bonus>0;i++)
                 {
-                    Vector3 difference=new Vector3 (Mathf.Sin(Time.time * 2.37f) * 1.25f, 4.7f+(i*0.01f), 3f-(i*0.3f) );
+                    Vector3 position=new Vector3 (Mathf.Sin(Time.time * 2.37f) * 1.25f, 4.7f+(i*0.01f), 3f-(i*0.3f) );
 
-                    Quaternion direction=Quaternion.AngleAxis(Random.Range(-3f,3f),Vector3.forward)*Quaternion.AngleAxis(Random.Range(-3f,3f),Vector3.up)*Quaternion.AngleAxis(Random.Range(-3f, 3f), Vector3.right);
+                    Quaternion rotation=Quaternion.AngleAxis(Random.Range(-3f,3f),Vector3.forward)*Quaternion.AngleAxis(Random.Range(-3f,3f),Vector3.up)*Quaternion.AngleAxis(Random.Range(-3f, 3f), Vector3.right);
 
                     Rigidbody medal=null;				
 
@@ -145,7 +145,7 @@ public class Super_Spawner : MonoBehaviour
                         if(medal_r_potential>0)
                         {
                             medal_r_potential--;
-                            medal=(Rigidbody)Instantiate (prefab4, difference, direction);
+                            medal=(Rigidbody)Instantiate (prefab4, position, rotation);
 
                             Text_Source.remain_r++;
                             Text_Source.bonus_r++;
@@ -153,21 +153,21 @@ public class Super_Spawner : MonoBehaviour
                         else if(medal_p_potential>0)
                         {
                             medal_p_potential--;
-                            medal=(Rigidbody)Instantiate (prefab3, difference, direction);
+                            medal=(Rigidbody)Instantiate (prefab3, position, rotation);
 
                             Text_Source.remain_p++;
                             Text_Source.bonus_p++;
                         }
                         else
                         {
-                            medal=(Rigidbody)Instantiate (prefab2, difference, direction);
+                            medal=(Rigidbody)Instantiate (prefab2, position, rotation);
 
                             Text_Source.remain_g++;
                             Text_Source.bonus_g++;
                         }
                     else 
                     {
-                        medal=(Rigidbody)Instantiate (prefab1, difference, direction);
+                        medal=(Rigidbody)Instantiate (prefab1, position, rotation);
 
                         Text_Source.remain_s++;
                         Text_Source.bonus_s++;
